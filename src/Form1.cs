@@ -221,7 +221,7 @@ namespace Testador
                 bool a = relatorios.EnviaEstoqueWmsParaDatasul(DbConEMS2ESPw);                                
                 if (!a)
                 {
-                    lbStatus.Text = Integrar.Erro[0].ToString();
+                    lbStatus.Text = relatorios.Erro[0].ToString();
                 }
                 DbConEMS2ESPw.FechaConexao();
             }
