@@ -2,7 +2,8 @@
 // NotImplementedException on Linux; the build compiles this file in its place where the OS is not Windows.
 // Each service is a file named after it in the temp folder's "servicos", holding Running or Stopped
 // (stubs/inicia.sh registers _wsIntegracao). With no file, each member throws InvalidOperationException,
-// as Windows does for a service that is not installed.
+// as Windows does for a service that is not installed. As on Windows, Status is read once and kept until
+// Refresh, even across Stop and Start.
 using System;
 using System.IO;
 
@@ -17,6 +18,7 @@ namespace System.ServiceProcess
     public class ServiceController
     {
         readonly string arquivo;
+        ServiceControllerStatus? status;
 
         public ServiceController(string nome)
         {
@@ -27,10 +29,19 @@ namespace System.ServiceProcess
         {
             get
             {
-                if (!File.Exists(arquivo))
-                    throw new InvalidOperationException("Serviço " + Path.GetFileName(arquivo) + " não encontrado.");
-                return (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), File.ReadAllText(arquivo).Trim());
+                if (status == null)
+                {
+                    if (!File.Exists(arquivo))
+                        throw new InvalidOperationException("Serviço " + Path.GetFileName(arquivo) + " não encontrado.");
+                    status = (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), File.ReadAllText(arquivo).Trim());
+                }
+                return status.Value;
             }
+        }
+
+        public void Refresh()
+        {
+            status = null;
         }
 
         public void Stop()
@@ -43,10 +54,10 @@ namespace System.ServiceProcess
             Grava(ServiceControllerStatus.Running);
         }
 
-        void Grava(ServiceControllerStatus status)
+        void Grava(ServiceControllerStatus novo)
         {
-            if (Status != status)
-                File.WriteAllText(arquivo, status.ToString());
+            if (Status != novo)
+                File.WriteAllText(arquivo, novo.ToString());
         }
     }
 }
