@@ -43,11 +43,13 @@ namespace Testador
             }
             // The restart sits in finally so the service comes back even when the job throws.
             // There is no catch here, so the exception then leaves the handler and "Acabou" is not
-            // shown.
+            // shown; the finally still closes the connections whose constructors already ran.
+            dba.DbAcessoProgress dbConEMS2ESP = null;
+            dba.DbAcessoProgress dbConEMS2ESPw = null;
             try
             {
-                dba.DbAcessoProgress dbConEMS2ESP = new dba.DbAcessoProgress("ems2espe", true, true, "sqlserver");
-                dba.DbAcessoProgress dbConEMS2ESPw = new dba.DbAcessoProgress("ems2espe", false, true, "sqlserver");
+                dbConEMS2ESP = new dba.DbAcessoProgress("ems2espe", true, true, "sqlserver");
+                dbConEMS2ESPw = new dba.DbAcessoProgress("ems2espe", false, true, "sqlserver");
                 // The two connections differ only in the second constructor argument, and both are
                 // passed to IntegrarTabelas.
                 bool retorno = Integrar.IntegrarTabelas(dbConEMS2ESP, dbConEMS2ESPw, "sqlserver");
@@ -57,13 +59,17 @@ namespace Testador
                     // first entry is shown.
                     lbStatus.Text = Integrar.Erro[0].ToString();
                 }
-                dbConEMS2ESP.FechaConexao();
-                dbConEMS2ESPw.FechaConexao();
             }
             finally
             {
-                // Only the current status is checked, so the service is started whenever it is
-                // stopped at this point, even if it was already stopped before the click.
+                if (dbConEMS2ESP != null)
+                    dbConEMS2ESP.FechaConexao();
+                if (dbConEMS2ESPw != null)
+                    dbConEMS2ESPw.FechaConexao();
+                // Status keeps the value read before Stop until Refresh. Only the current status is
+                // checked, so the service is started whenever it is stopped at this point, even if it
+                // was already stopped before the click.
+                controller.Refresh();
                 if (controller.Status == ServiceControllerStatus.Stopped)
                 {
                     // Reinicia o serviço
@@ -111,6 +117,7 @@ namespace Testador
             }
             finally
             {
+                controller.Refresh();
                 if (controller.Status == ServiceControllerStatus.Stopped)
                 {
                     // Reinicia o serviço
@@ -202,6 +209,7 @@ namespace Testador
             }
             finally
             {
+                controller.Refresh();
                 if (controller.Status == ServiceControllerStatus.Stopped)
                 {
                     // Reinicia o serviço
@@ -271,6 +279,7 @@ namespace Testador
                     // item the first error belongs to.
                     lbStatus.Text = Integrar.Erro[0].ToString() + " - " + Integrar.ProdutoAtual;
                 }
+                dbConEMS2MULT.FechaConexao();
             }
             catch (Exception ex)
             {
@@ -359,6 +368,7 @@ namespace Testador
             }
             finally
             {
+                controller.Refresh();
                 if (controller.Status == ServiceControllerStatus.Stopped)
                 {
                     // Reinicia o serviço
@@ -379,6 +389,7 @@ namespace Testador
             else
             {
             }
+            dbConEMS2ESPw.FechaConexao();
         }
     }
 }

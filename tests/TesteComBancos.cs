@@ -25,12 +25,12 @@ namespace Testador.Tests
             }
         }
 
-        protected static DataTable Le(string banco, string sql)
+        protected static DataTable Le(string banco, string sql, params object[] parametros)
         {
             dba.DbAcessoProgress conexao = new dba.DbAcessoProgress(banco, true, true, "sqlserver");
             try
             {
-                return conexao.Consulta(sql);
+                return conexao.Consulta(sql, parametros);
             }
             finally
             {
