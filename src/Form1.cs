@@ -226,8 +226,8 @@ namespace Testador
             try
             {
                 DbConEMS2ESPw = new dba.DbAcessoProgress("ems2espe", false, true, "sqlserver");
-                bool a = relatorios.EnviaEstoqueWmsParaDatasul(DbConEMS2ESPw);                                
-                if (!a)
+                bool retorno = relatorios.EnviaEstoqueWmsParaDatasul(DbConEMS2ESPw);
+                if (!retorno)
                 {
                     lbStatus.Text = relatorios.Erro[0].ToString();
                 }
