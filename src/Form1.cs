@@ -57,7 +57,7 @@ namespace Testador
                 {
                     // A false return is expected to leave at least one entry in Erro; only the
                     // first entry is shown.
-                    lbStatus.Text = Integrar.Erro[0].ToString();
+                    lbStatus.Text = Integrar.Erro[0];
                 }
             }
             finally
@@ -102,14 +102,14 @@ namespace Testador
                 bool retorno = Integrar.IntegrarTabelas(dbConEMS2ESP, dbConEMS2ESPw, "cavalo");
                 if (!retorno)
                 {
-                    lbStatus.Text = Integrar.Erro[0].ToString();
+                    lbStatus.Text = Integrar.Erro[0];
                 }
                 dbConEMS2ESP.FechaConexao();
                 dbConEMS2ESPw.FechaConexao();
             }
             catch (Exception ex)
             {
-                lbStatus.Text = ex.Message.ToString();
+                lbStatus.Text = ex.Message;
                 if (dbConEMS2ESP != null)
                     dbConEMS2ESP.FechaConexao();
                 if (dbConEMS2ESPw != null)
@@ -147,7 +147,7 @@ namespace Testador
             {
                 // The current product and client values are appended straight after the exception
                 // message, with no separator.
-                lbStatus.Text = ex.Message.ToString() + Integrar.ProdutoAtual + Integrar.ClienteAtual;
+                lbStatus.Text = ex.Message + Integrar.ProdutoAtual + Integrar.ClienteAtual;
                 if (DbConEMS2MULT != null)
                     DbConEMS2MULT.FechaConexao();
                 if (dbConEMS2ESP != null)
@@ -188,7 +188,7 @@ namespace Testador
                 bool retorno = Integrar.GetDadosExtItNotaFisc(dbConEMS2MOV, dbConEMS2ESP, dbConEMS2CAD, new DateTime(ano, mes, dia), "sqlserver");
                 if (!retorno)
                 {
-                    lbStatus.Text = Integrar.Erro[0].ToString();
+                    lbStatus.Text = Integrar.Erro[0];
                 }
                 dbConEMS2ESP.FechaConexao();
                 dbConEMS2CAD.FechaConexao();
@@ -196,7 +196,7 @@ namespace Testador
             }
             catch (Exception ex)
             {
-                lbStatus.Text = ex.Message.ToString() + Integrar.NotaAtual;
+                lbStatus.Text = ex.Message + Integrar.NotaAtual;
                 if (dbConEMS2ESP != null)
                     dbConEMS2ESP.FechaConexao();
                 if (dbConEMS2CAD != null)
@@ -229,7 +229,7 @@ namespace Testador
                 bool retorno = relatorios.EnviaEstoqueWmsParaDatasul(DbConEMS2ESPw);
                 if (!retorno)
                 {
-                    lbStatus.Text = relatorios.Erro[0].ToString();
+                    lbStatus.Text = relatorios.Erro[0];
                 }
                 DbConEMS2ESPw.FechaConexao();
             }
@@ -237,7 +237,7 @@ namespace Testador
             {
                 if (DbConEMS2ESPw != null)
                     DbConEMS2ESPw.FechaConexao();
-                lbStatus.Text = ex.Message.ToString();
+                lbStatus.Text = ex.Message;
             }
         }
 
@@ -255,7 +255,7 @@ namespace Testador
             }
             catch (Exception ex)
             {
-                lbStatus.Text = ex.Message.ToString() + Integrar.ProdutoAtual + Integrar.ClienteAtual;
+                lbStatus.Text = ex.Message + Integrar.ProdutoAtual + Integrar.ClienteAtual;
                 if (dbConEMS2ESP != null)
                     dbConEMS2ESP.FechaConexao();
                 if (dbConEMS2ESPw != null)
@@ -277,13 +277,13 @@ namespace Testador
                 {
                     // The product being processed is appended after a dash, so the log shows which
                     // item the first error belongs to.
-                    lbStatus.Text = Integrar.Erro[0].ToString() + " - " + Integrar.ProdutoAtual;
+                    lbStatus.Text = Integrar.Erro[0] + " - " + Integrar.ProdutoAtual;
                 }
                 dbConEMS2MULT.FechaConexao();
             }
             catch (Exception ex)
             {
-                lbStatus.Text = ex.Message.ToString();
+                lbStatus.Text = ex.Message;
                 if (dbConEMS2MULT != null)
                     dbConEMS2MULT.FechaConexao();
             }
@@ -302,12 +302,12 @@ namespace Testador
             bool retorno = Integracoes.RemoveAcessosIndevidos();
             if (!retorno)
             {
-                lbStatus.Text = Integracoes.Erro[0].ToString();
+                lbStatus.Text = Integracoes.Erro[0];
             }
             retorno = Integracoes.AtualizaFuncionarios();
             if (!retorno)
             {
-                lbStatus.Text = Integracoes.Erro[0].ToString();
+                lbStatus.Text = Integracoes.Erro[0];
             }
         }
 
@@ -349,7 +349,7 @@ namespace Testador
                 bool retorno = Integrar.GetDadosExtItNotaFisc(dbConEMS2MOV, dbConEMS2ESP, dbConEMS2CAD, new DateTime(ano, mes, dia), "cavalo");
                 if (!retorno)
                 {
-                    lbStatus.Text = Integrar.Erro[0].ToString();
+                    lbStatus.Text = Integrar.Erro[0];
                 }
                 dbConEMS2ESP.FechaConexao();
                 dbConEMS2CAD.FechaConexao();
@@ -357,7 +357,7 @@ namespace Testador
             }
             catch (Exception ex)
             {
-                lbStatus.Text = ex.Message.ToString() + Integrar.NotaAtual;
+                lbStatus.Text = ex.Message + Integrar.NotaAtual;
                 if (dbConEMS2ESP != null)
                     dbConEMS2ESP.FechaConexao();
                 if (dbConEMS2CAD != null)
